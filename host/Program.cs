@@ -125,7 +125,7 @@ public static class Program
     }
 
     /// <summary>Runs one typed command and answers with the status line, or says why it cannot.</summary>
-    public static string Run(string line)
+    static string Run(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words is ["hold", var time, .. var keys] && float.TryParse(time, out float seconds) && keys.All(k => Enum.TryParse<KeyCode>(k, true, out _)))
