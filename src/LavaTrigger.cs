@@ -47,6 +47,7 @@ public class LavaTrigger : MonoBehaviour
         yield return new WaitForSeconds(2f);
         // The two-second wait matches the fade to black, so the move happens out of sight.
         teleportPlayer.transform.position = teleportTarget.transform.position;
+        Physics.SyncTransforms();
         print("teleported");
         bS.isAlive = true;
 

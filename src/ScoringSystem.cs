@@ -4,10 +4,15 @@ using UnityEngine.UI;
 public class ScoringSystem : MonoBehaviour
 {
     /// <summary>
-    /// This is static, so it keeps its value across scene loads until the program exits.
+    /// This is static, so collectors can reach it; each new game starts it at zero.
     /// </summary>
     public static int kazoo;
     public GameObject scoreText;
+
+    void Start()
+    {
+        kazoo = 0;
+    }
 
     void Update()
     {

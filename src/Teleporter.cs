@@ -11,5 +11,6 @@ public class Teleporter : MonoBehaviour
     private void OnTriggerEnter(Collider other)
     {
         thePlayer.transform.position = teleportTarget.transform.position;
+        Physics.SyncTransforms();
     }
 }

@@ -42,6 +42,7 @@ public class WaterTrigger : MonoBehaviour
         fadein.FadeIn();
         yield return new WaitForSeconds(2f);
         teleportPlayer.transform.position = teleportTarget.transform.position;
+        Physics.SyncTransforms();
         bS.isAlive = true;
 
 

@@ -69,12 +69,11 @@ public class Jobs
     [Fact]
     public void EachKazooPlaysItsSoundAndCountsOnce()
     {
-        int start = ScoringSystem.kazoo;
         var s = Host.InGame("hold 0.5 W", "hold 0.5 S", "hold 0.5 W", "hold 1 S");
         Assert.Contains("sound: Kazoo1", Host.Output);
-        Assert.Contains($"score=KAZOO:{start + 1} ", s[1]);
-        Assert.Contains($"score=KAZOO:{start + 1} ", s[3]);
-        Assert.Contains($"score=KAZOO:{start + 2} ", s[4]);
+        Assert.Contains("score=KAZOO:1 ", s[1]);
+        Assert.Contains("score=KAZOO:1 ", s[3]);
+        Assert.Contains("score=KAZOO:2 ", s[4]);
     }
 
     [Fact]

@@ -42,6 +42,7 @@ namespace UnityEngine
             }
             foreach (var b in live.Where(b => b.enabled)) Send(b, "Update");
             foreach (var b in live) b.Resume();
+            Physics.SyncTransforms();
             var now = new HashSet<(Collider, Collider)>();
             foreach (var c in All<CharacterController>())
                 foreach (var t in All<Collider>().Where(t => t.isTrigger && t.Overlaps(c)))

@@ -23,16 +23,19 @@ namespace UnityEngine
         public float height = 2;
 
         internal override Vector3 Size => new(size.x, height, size.z);
+        internal Vector3? at;
 
-        /// <summary>Moves, then stands on top of any solid box that the controller's bottom went into
-        /// while its centre was above that box's top.</summary>
+        /// <summary>Moves from where physics last put it, then stands on top of any solid box that the
+        /// controller's bottom went into while its centre was above that box's top.</summary>
         public void Move(Vector3 motion)
         {
+            transform.position = at ?? transform.position;
             float centre = transform.position.y;
             transform.position = transform.position + motion;
             foreach (var c in Engine.All<Collider>())
                 if (!c.isTrigger && c != this && centre > c.Max.y && Min.y < c.Max.y && OverlapsAcross(c))
                     transform.position = new(transform.position.x, c.Max.y + height / 2, transform.position.z);
+            at = transform.position;
         }
     }
 
@@ -49,6 +52,9 @@ namespace UnityEngine
         public static bool CheckSphere(Vector3 position, float radius, int layerMask) =>
             Engine.All<Collider>().Any(c => (layerMask & 1 << c.gameObject.layer) != 0
                 && Gap(position.x, c.Min.x, c.Max.x) + Gap(position.y, c.Min.y, c.Max.y) + Gap(position.z, c.Min.z, c.Max.z) <= radius * radius);
+
+        /// <summary>Hands moved transforms to the controllers, as each physics step does.</summary>
+        public static void SyncTransforms() => Engine.All<CharacterController>().ForEach(c => c.at = c.transform.position);
 
         static float Gap(float p, float min, float max) => MathF.Pow(p - Math.Clamp(p, min, max), 2);
     }
