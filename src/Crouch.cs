@@ -48,10 +48,10 @@ public class Crouch : MonoBehaviour
         }
         // The result is read by the next frame's input checks, so a ceiling is always judged one
         // frame late.
-        Standup();
+        CheckStandup();
     }
 
-    void Standup()
+    void CheckStandup()
     {
        cantStandup = Physics.CheckSphere(standupCheck.position, headDistance, headMask);
     }
