@@ -38,7 +38,7 @@ public class Player : MonoBehaviour
 
     public float superJump = 3f;
 
-    float superJumpCollected;
+    float jumpMultiplier;
 
     public bool isAlive;
 
@@ -70,11 +70,11 @@ public class Player : MonoBehaviour
     {
         if (isSuper1Collected == true)
         {
-            superJumpCollected = superJump;
+            jumpMultiplier = superJump;
         }
         else
         {
-            superJumpCollected = 1f;
+            jumpMultiplier = 1f;
         }
     }
     void OnTriggerEnter(Collider other)
@@ -118,7 +118,7 @@ public class Player : MonoBehaviour
         {
             // Using v = sqrt(h * 2g), a height of 3 with g of 9.81 gives about 7.67, and about
             // 13.3 with the multiplier at 3.
-            velocity.y = Mathf.Sqrt(jumpHeight * superJumpCollected * (-2f * gravity));
+            velocity.y = Mathf.Sqrt(jumpHeight * jumpMultiplier * (-2f * gravity));
         }
         //physics
         velocity.y += gravity * Time.deltaTime;
