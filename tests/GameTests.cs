@@ -31,7 +31,7 @@ static class Host
     public static float Peak(string[] statuses) => statuses.Max(s => Number(s, "y")) - 1;
 }
 
-public class Jobs
+public class GameTests
 {
     [Fact]
     public void PlayLoadsGameMenuLoadsMenuAndQuitEndsTheGame()
@@ -122,7 +122,7 @@ public class Jobs
     }
 }
 
-public class Branches
+public class RuleTests
 {
     [Fact]
     public void LavaAndWaterAreHarmlessWithTheSecondAndThirdSuperKazoos()
